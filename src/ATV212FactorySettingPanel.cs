@@ -51,7 +51,7 @@ namespace ATV212FactorySettings {
             
             FunctionsManagerBrick functionsManagerBrick = kernel.ElementsProvider.GetElement<FunctionsManagerBrick>("ATV212#FunctionModule#FunctionModule.DD.UserFunctions");
             if (null != functionsManagerBrick) {
-                object[] dialogResult = functionsManagerBrick.DisplayComplexDialogBox("FactorySettingsPanelId", new object[] { new object[] { false}, userData });              
+                object[] dialogResult = functionsManagerBrick.DisplayComplexDialogBox("FactorySettingsPanelId", userData);              
                 if (dialogResult != null && dialogResult.Length > 0) {
                     // Only the first slot is read; for example, the 1 stored on validation comes
                     // back as Ok.

@@ -50,6 +50,14 @@ namespace ATV212FactorySettings
 			: base("ATV212FactorySettings", "ATV212FactorySettings", serviceOwner)
 		{
 			deviceBrick = (IDeviceBrick)serviceOwner;
+			rootDevice = (DeviceBrick)GetRootDevice();
+			functionManager = kernel.ElementsProvider.GetElement<FunctionsManagerBrick>(Constants._FunctionManagerBrickPath);
+			transfertTool = new TransfertTool(deviceBrick);
+			serviceTool = new ServiceTool(deviceBrick);
+			ATV212ParamMng = new ATV212ParameterManagerPort(deviceBrick);
+			isCommandActive = rootDevice.ExtraDataParametersManager.GetAttribute(Constants.COMMAND_PANELDEACTIVE);
+			parameterFCSDone = (BooleanAttribute)rootDevice.ExtraDataParametersManager.GetAttribute(Constants.FCSDone);
+			InitializeExclusionList();
 		}
 		#endregion
 
@@ -470,7 +478,7 @@ namespace ATV212FactorySettings
 		{
 			if (this.parameterStopAttribute == null)
 			{
-				this.parameterStopAttribute = (BooleanAttribute)rootDevice.extraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#AdditionnalStates|CFG#FCSStates|PRM#suspendDuringFCS|ATB#value");
+				this.parameterStopAttribute = (BooleanAttribute)rootDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#AdditionnalStates|CFG#FCSStates|PRM#suspendDuringFCS|ATB#value");
 			}
 			if (this.parameterStopAttribute != null)
 			{
@@ -481,7 +489,7 @@ namespace ATV212FactorySettings
 		{
 			if (this.parameterStopAttribute == null)
 			{
-				this.parameterStopAttribute = (BooleanAttribute)rootDevice.extraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#AdditionnalStates|CFG#FCSStates|PRM#suspendDuringFCS|ATB#value");
+				this.parameterStopAttribute = (BooleanAttribute)rootDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#AdditionnalStates|CFG#FCSStates|PRM#suspendDuringFCS|ATB#value");
 			}
 			if (this.parameterStopAttribute != null)
 			{

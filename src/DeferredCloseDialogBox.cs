@@ -117,6 +117,17 @@ namespace ATV212FactorySettings
             }
         }
 
+        /// <summary>
+        /// Waits until the caller signals CloseDialogBox, then re-enables the children and closes
+        /// the dialog on the UI thread.
+        /// </summary>
+        private void OnCloseDialog()
+        {
+            this.modalParam.CloseDialogBox.WaitOne();
+            this.Invoke(new InvokeEnableChildren(EnableChildren), true);
+            this.Invoke(new InvokeCloseDialogBox(CloseDialogBox));
+        }
+
         private bool closedByCross = true;
 
 
