@@ -130,6 +130,7 @@ namespace GUILibraryInterfaces.DialogBox
             FunctionsManagerBrick.ShowWindow(help);
         }
 
+        /// <summary>The window is closing: while it does, CloseDialogBox does not close it again.</summary>
         internal bool HostClosing()
         {
             closing = true;
