@@ -51,7 +51,7 @@ internal static class Program
             {
                 var modified = parameter.GetAttribute("Value").GetProperty("ModifiedFS");
                 Console.WriteLine("{0}/{1}: Value {2}, FactoryValue {3}{4}", groupId, parameter.Id, parameter.GetAttribute("Value").AsString(),
-                    parameter.GetAttribute("FactoryValue").AsString(), modified == null ? "" : ", ModifiedFS " + modified.AsString());
+                    parameter.GetAttribute("FactoryValue")?.AsString(), modified == null ? "" : ", ModifiedFS " + modified.AsString());
             }
         }
         Console.WriteLine("tyP attribute: " + device.ParametersManager.GetModel("DeviceParameters").GetConfiguration("DeviceIdentificationData").GetAttribute("FactoryValue1").AsString());

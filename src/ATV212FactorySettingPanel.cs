@@ -85,16 +85,16 @@ namespace ATV212FactorySettings {
             base.SetUserData(userData);
             Cursor = Cursors.Default;            
             // At least two entries are needed; with fewer, both labels keep the text loaded from
-            // resources. Entry 0 sets the danger text, and entry 1, when it is a ModalParam,
-            // supplies the warning text through its Param, which must be a string or the cast
+            // resources. Entry 0 sets the danger text, and entry 1 is the warning text, or, when it
+            // is a ModalParam, supplies it through its Param, which must be a string or the cast
             // throws.
             if (null != userData && userData.Length > 1) {
                 this.lblDanger.Text = userData[0] as String;
                 if (userData[1] is ModalParam) {
                     this.modalParam = (ModalParam)userData[1];
                     this.lblWarning.Text = (string)modalParam.Param;
-                } else if (userData[0] is String) {
-                    this.lblWarning.Text = (String)userData[0];
+                } else if (userData[1] is String) {
+                    this.lblWarning.Text = (String)userData[1];
                 }
             }
         }

@@ -121,11 +121,23 @@ namespace ATV212FactorySettings
 							    // Show infobox until operation done
 							    PleaseDialogBoxManager progressBarWaitDialogBox = new PleaseDialogBoxManager((DeviceBrick)this.deviceBrick);
 								progressBarWaitDialogBox.LaunchWaitDialogBox();
-								this.BeforeFactorySettings();
-								operationResult = this.ExecuteFactorySettings((Int32)modalResult);
-								progressBarWaitDialogBox.CloseWaitDialogBox();
-								this.SetMessage(operationResult);
-								this.AfterFactorySettings();
+								try
+								{
+									try
+									{
+										this.BeforeFactorySettings();
+										operationResult = this.ExecuteFactorySettings((Int32)modalResult);
+									}
+									finally
+									{
+										progressBarWaitDialogBox.CloseWaitDialogBox();
+									}
+									this.SetMessage(operationResult);
+								}
+								finally
+								{
+									this.AfterFactorySettings();
+								}
 							}
 						}
 						else
@@ -137,8 +149,9 @@ namespace ATV212FactorySettings
 					}
 				}
 			}
-			catch
+			catch (Exception exception)
 			{
+				functionManager.DisplayMessageDialogBox(new MsgConf(MsgIco.mIErr, MsgStyle.mSabort, MsgBt.mOk, global::ATV212FactorySettings.Properties.Resources.TITLE_FACTORY_SETTINGS), new List<string>() { global::ATV212FactorySettings.Properties.Resources.MESSAGE_UNSUCCESSFUL, exception.Message });
 			}
 			finally
 			{
@@ -303,7 +316,7 @@ namespace ATV212FactorySettings
 
                         if (!valueAttribute.AsString().Equals(factoryValueAttribute.AsString()))
                         {
-                            result=valueAttribute.ChangeFrom(this, factoryValueAttribute.AsObject());
+                            result&=valueAttribute.ChangeFrom(this, factoryValueAttribute.AsObject());
                             
                             parameter.GetAttribute("Value").GetProperty("ModifiedFS").ChangeFrom(this, false);
                         }
@@ -331,7 +344,7 @@ namespace ATV212FactorySettings
                     {
                         if (!valueAttribute.AsString().Equals(factoryValueAttribute.AsString()))
                         {
-                          result = valueAttribute.ChangeFrom(this, factoryValueAttribute.AsObject());
+                          result &= valueAttribute.ChangeFrom(this, factoryValueAttribute.AsObject());
 
                           parameter.GetAttribute("Value").GetProperty("ModifiedFS").ChangeFrom(this, false); 
                         }
@@ -358,7 +371,7 @@ namespace ATV212FactorySettings
                     {
                         if (!valueAttribute.AsString().Equals(factoryValueAttribute.AsString()))
                         {
-                            result = valueAttribute.ChangeFrom(this, factoryValueAttribute.AsObject());
+                            result &= valueAttribute.ChangeFrom(this, factoryValueAttribute.AsObject());
                         }
                     }
                 }
@@ -379,11 +392,11 @@ namespace ATV212FactorySettings
                     IAttribute factoryValueAttribute = parameter.GetAttribute("FactoryValue");
                     if (valueAttribute != null && !valueAttribute.AsString().Equals(factoryValueAttribute.AsString()))
                     {
-                        result = valueAttribute.ChangeFrom(this, factoryValueAttribute.AsObject());
+                        result &= valueAttribute.ChangeFrom(this, factoryValueAttribute.AsObject());
                     }
                 }
             }
-            return true;
+            return result;
         }
 
 		private void UpdateModifiedGroups()
@@ -435,27 +448,33 @@ namespace ATV212FactorySettings
 					connected = (bool)currentConnectionStatus[0];
 				}
 			}
-			if ( connected )
+			try
 			{
-                serviceTool.Connect();
-                result = this.serviceTool.WriteParameter(this.tyPParameter, (ushort)factoryValue);
-			}
-			System.Threading.Thread.Sleep(100);
-            connected = this.serviceTool.ReadParameters(this.tyPParameter,ref value);
-
-            if (connected)
-            {
-                this.serviceTool.ResetProtocolTimeout();
-            }
-			if ( kernel.ServicesManager.SynchronousServiceRegistered("ContinueConnect"))
-			{
-				object[] currentConnectionStatus = (object[])kernel.ServicesManager.ExecuteInternalService("ContinueConnect", new object[0]);
-				if (currentConnectionStatus != null && currentConnectionStatus.Length != 0)
+				if ( connected )
 				{
-					result = (bool)currentConnectionStatus[0];
+	                serviceTool.Connect();
+	                result = this.serviceTool.WriteParameter(this.tyPParameter, (ushort)factoryValue);
 				}
+				System.Threading.Thread.Sleep(100);
+	            connected = this.serviceTool.ReadParameters(this.tyPParameter,ref value);
+
+	            if (connected)
+	            {
+	                this.serviceTool.ResetProtocolTimeout();
+	            }
 			}
-			this.serviceTool.Disconnect();
+			finally
+			{
+				if ( kernel.ServicesManager.SynchronousServiceRegistered("ContinueConnect"))
+				{
+					object[] currentConnectionStatus = (object[])kernel.ServicesManager.ExecuteInternalService("ContinueConnect", new object[0]);
+					if (currentConnectionStatus != null && currentConnectionStatus.Length != 0)
+					{
+						result &= (bool)currentConnectionStatus[0];
+					}
+				}
+				this.serviceTool.Disconnect();
+			}
             return result;
 		}
 

@@ -142,15 +142,18 @@ namespace ATV212FactorySettings
             if (this.closedByCross)
             {
                 CancelOrCloseDialog();
-                this.modalParam.Result = ((object[])Result)[0];
-                if (((object[])Result).Length > 1)
+                if (this.modalParam != null)
                 {
-                    object[] extraParameters = new object[((object[])Result).Length - 1];
-                    Array.Copy((object[])Result, 1, extraParameters, 0, ((object[])Result).Length - 1);
-                    this.modalParam.Param = extraParameters;
-                }
+                    this.modalParam.Result = ((object[])Result)[0];
+                    if (((object[])Result).Length > 1)
+                    {
+                        object[] extraParameters = new object[((object[])Result).Length - 1];
+                        Array.Copy((object[])Result, 1, extraParameters, 0, ((object[])Result).Length - 1);
+                        this.modalParam.Param = extraParameters;
+                    }
 
-                this.modalParam.BeforeClosing.Set();
+                    this.modalParam.BeforeClosing.Set();
+                }
                 this.closedByCross = false;
                 CloseDialogBox();
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ATV212FactorySettings;
@@ -110,6 +111,36 @@ public class FactorySettingsTests
             Assert.False(result);
             Assert.Equal(3, host.DriveTyP);
             Assert.Equal("6000", host.Parameter(TypBased, "BaseFrequency", "Value").AsString());
+        }
+    }
+
+    [Fact]
+    public void OnlineResetFailsWhenTheDriveRefusesTheWrite()
+    {
+        using (var host = new TestHost(online: true, editData: data => data.Replace("<register address=\"100\" value=\"0\" />", "")))
+        {
+            bool result = host.RunService(Ok, Ok, message => { Assert.Equal("Try again!", Find<Label>(message, "lblMessage").Text); Click(message, "Ok"); });
+
+            Assert.False(result);
+            Assert.Equal("6000", host.Parameter(TypBased, "BaseFrequency", "Value").AsString());
+        }
+    }
+
+    [Fact]
+    public void AFailureDuringTheResetIsShownAndReleasesTheWaitWindowAndTheSuspend()
+    {
+        using (var host = new TestHost(editData: data => data.Replace("<attribute id=\"FactoryValue\" type=\"UInt16\" value=\"5000\" />", "")))
+        {
+            bool result = host.RunService(Ok, Ok, message =>
+            {
+                Assert.Equal("Factory Settings", message.Text);
+                Assert.StartsWith("Try again!", Find<Label>(message, "Message").Text);
+                Click(message, "Ok");
+            });
+
+            Assert.False(result);
+            Assert.False(host.Environment(Suspend).AsBoolean());
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), form => form.Text == "Please wait");
         }
     }
 
@@ -264,6 +295,17 @@ public class FactorySettingsTests
 
             Assert.Equal(ATV212FactorySettingPanel.ModalResult.Cancel, result);
             Assert.True(param.BeforeClosing.WaitOne(0));
+        }
+    }
+
+    [Fact]
+    public void CautionPanelWithoutAModalParamClosedByItsWindowCancels()
+    {
+        using (var host = new TestHost())
+        {
+            var result = host.Answer(() => ATV212FactorySettingPanel.ShowModal(host.Kernel, new object[] { "danger text", "warning text" }), panel => panel.Close());
+
+            Assert.Equal(ATV212FactorySettingPanel.ModalResult.Cancel, result);
         }
     }
 

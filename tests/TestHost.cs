@@ -23,10 +23,19 @@ internal sealed class TestHost : IDisposable
     private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
     private Exception failure;
 
-    public TestHost(bool online = false)
+    /// <param name="editData">When given, the drive is loaded from a copy of drive.xml that it edits.</param>
+    public TestHost(bool online = false, Func<string, string> editData = null)
     {
         Kernel.ElementsProvider.Register("ATV212#FunctionModule#FunctionModule.DD.UserFunctions", new FunctionsManagerBrick());
-        Device = DeviceBrick.Load(Kernel, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "drive.xml"));
+        string dataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "drive.xml");
+        if (editData != null)
+        {
+            string edited = Path.GetTempFileName();
+            File.WriteAllText(edited, editData(File.ReadAllText(dataFile)));
+            dataFile = edited;
+        }
+        Device = DeviceBrick.Load(Kernel, dataFile);
+        if (editData != null) File.Delete(dataFile);
         ATV212FactorySettingsModule.Load(Device);
         Environment(FactorySettingsTests.ConnexionStatus).ChangeFromString(null, online ? "ONLINE" : "OFFLINE");
         FunctionsManagerBrick.WindowShown += OnWindowShown;
