@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using ArchitectureLayer.Common;
 using ATV212FactorySettings;
 using DD.FM.Architecture;
@@ -23,19 +24,14 @@ internal sealed class TestHost : IDisposable
     private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
     private Exception failure;
 
-    /// <param name="editData">When given, the drive is loaded from a copy of drive.xml that it edits.</param>
+    /// <param name="editData">When given, edits the text of drive.xml before the drive is read from it.</param>
     public TestHost(bool online = false, Func<string, string> editData = null)
     {
         Kernel.ElementsProvider.Register("ATV212#FunctionModule#FunctionModule.DD.UserFunctions", new FunctionsManagerBrick());
-        string dataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "drive.xml");
-        if (editData != null)
-        {
-            string edited = Path.GetTempFileName();
-            File.WriteAllText(edited, editData(File.ReadAllText(dataFile)));
-            dataFile = edited;
-        }
-        Device = DeviceBrick.Load(Kernel, dataFile);
-        if (editData != null) File.Delete(dataFile);
+        string data = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "drive.xml"));
+        XmlDocument document = new XmlDocument();
+        document.LoadXml(editData == null ? data : editData(data));
+        Device = new DeviceBrick(Kernel, document.DocumentElement);
         ATV212FactorySettingsModule.Load(Device);
         Environment(FactorySettingsTests.ConnexionStatus).ChangeFromString(null, online ? "ONLINE" : "OFFLINE");
         FunctionsManagerBrick.WindowShown += OnWindowShown;
