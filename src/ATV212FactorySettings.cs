@@ -30,7 +30,7 @@ namespace ATV212FactorySettings
 		private IAttribute connexionAttribute;
 		private IAttribute motorRunningAttribute;
 		private BooleanAttribute parameterStopAttribute;
-		private BooleanAttribute parameterFCSDone;
+		private BooleanAttribute parameterFCSInProgress;
 		private IATV212ParameterManagerPort ATV212ParamMng;
 		private FunctionsManagerBrick functionManager;
 		private StringAttribute warningLabelAttribute;
@@ -56,8 +56,8 @@ namespace ATV212FactorySettings
 			serviceTool = new ServiceTool(deviceBrick);
 			ATV212ParamMng = new ATV212ParameterManagerPort(deviceBrick);
 			isCommandActive = rootDevice.ExtraDataParametersManager.GetAttribute(Constants.COMMAND_PANELDEACTIVE);
-			parameterFCSDone = (BooleanAttribute)rootDevice.ExtraDataParametersManager.GetAttribute(Constants.FCSDone);
-			InitializeExclusionList();
+			parameterFCSInProgress = (BooleanAttribute)rootDevice.ExtraDataParametersManager.GetAttribute(Constants.FCSInProgress);
+			InitializeDriveParameters();
 		}
 		#endregion
 
@@ -115,7 +115,7 @@ namespace ATV212FactorySettings
 							 	if( isCommandActive.AsBoolean() )
 								{	
 									// Activate the Factory value clic
-									this.parameterFCSDone.ChangeFrom(this,true  );
+									this.parameterFCSInProgress.ChangeFrom(this,true  );
 						 		}
 								
 							    // Show infobox until operation done
@@ -247,8 +247,8 @@ namespace ATV212FactorySettings
 
             if (factoryValue.Equals((Int32)FactoryResetType.typ3))
 			{
-                result = this.Typ3BasedParamtersReset(result);
-                result = this.TypRefBasedParamtersReset(result);
+                result = this.Typ3BasedParametersReset(result);
+                result = this.TypRefBasedParametersReset(result);
                 result = this.Typ1BasedParametersReset(result);
                 result = this.CommonParametersReset(result);
             
@@ -329,7 +329,7 @@ namespace ATV212FactorySettings
 
         }
               
-        private bool Typ3BasedParamtersReset(bool result)
+        private bool Typ3BasedParametersReset(bool result)
         {
             IGroup factoryResetGroupModels = GetFactorySettingsGroup("ModbusSL_TypBasedFactorySettings");
 
@@ -357,7 +357,7 @@ namespace ATV212FactorySettings
         }
 
 
-        private bool TypRefBasedParamtersReset(bool result)
+        private bool TypRefBasedParametersReset(bool result)
         {
             IGroup factoryResetGroupModels = GetFactorySettingsGroup("ModbusSL_TypBased_ReferenceBased_FactorySettings");
 
@@ -576,7 +576,7 @@ namespace ATV212FactorySettings
 		{
 			this.progressBarValueAttribute.ChangeFromString(this, "0");
 		}
-		private void InitializeExclusionList()
+		private void InitializeDriveParameters()
 		{
 			if (this.deviceBrick != null)
 			{

@@ -62,7 +62,7 @@ namespace ATV212FactorySettings
         #endregion      
 
         internal const string FCSState = "MDL#Environment|CFG#States|CFG#AdditionnalStates|CFG#FCSStates|PRM#suspendDuringFCS|ATB#value";
-        internal const string FCSDone = "MDL#Environment|CFG#States|CFG#AdditionnalStates|CFG#FCSStates|PRM#FCSInProgress|ATB#value";
+        internal const string FCSInProgress = "MDL#Environment|CFG#States|CFG#AdditionnalStates|CFG#FCSStates|PRM#FCSInProgress|ATB#value";
         internal const string MOTOR_RUNNING_STATE = "MDL#Environment|CFG#States|CFG#DeviceStates|PRM#MotorRunning|ATB#value";
 
         /// <summary>
