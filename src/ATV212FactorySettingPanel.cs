@@ -102,7 +102,7 @@ namespace ATV212FactorySettings {
         public override void BuildLayout(string context) {
             // Initialize the dialog result to 0
             base.BuildLayout(context);
-            ((object[])Result)[0] = ((DialogBoxResult)DialogBoxResult.Cancel);
+            ((object[])Result)[0] = DialogBoxResult.Cancel;
             this.CanBeClosed = false;
             closedByCross = this.CanBeClosed;
         }

@@ -95,12 +95,7 @@ namespace ATV212FactorySettings
 						warningLabelAttribute.ChangeFromString(this, global::ATV212FactorySettings.Properties.Resources.FCSWarning);
                         
 						// Creating object modal for the Factory Settings
-						bool connected;
-						
-						connected = GetConnectionStatus();
-
-
-						modalResult = ATV212FactorySettingsTypePanel.ShowModal(new object[] { modalResult, connected}, kernel);
+						modalResult = ATV212FactorySettingsTypePanel.ShowModal(new object[] { modalResult, GetConnectionStatus() }, kernel);
 						
                         if (modalResult == ATV212FactorySettingsTypePanel.ModalResult.mrOktyp3 || modalResult == ATV212FactorySettingsTypePanel.ModalResult.mrOktyp2 || modalResult == ATV212FactorySettingsTypePanel.ModalResult.mrOktyp1 || modalResult == ATV212FactorySettingsTypePanel.ModalResult.mrOktyp5 || modalResult == ATV212FactorySettingsTypePanel.ModalResult.mrOktyp9)
 						{
@@ -242,7 +237,7 @@ namespace ATV212FactorySettings
 
             if (tyPAttrib != null)
             {
-                tyPAttrib.ChangeFromString(this, ((Int32)factoryValue).ToString());
+                tyPAttrib.ChangeFromString(this, factoryValue.ToString());
             }
 
             if (factoryValue.Equals((Int32)FactoryResetType.typ3))
@@ -548,11 +543,7 @@ namespace ATV212FactorySettings
 				message = global::ATV212FactorySettings.Properties.Resources.MESSAGE_UNSUCCESSFUL;
 				img = global::ATV212FactorySettings.Properties.Resources.Warning;
             }
-			object[] param = new object[2];
-			param[0] = message;
-			param[1] = img;
-
-			ATV212FactorySettingsResult.ShowModal(kernel, param);
+			ATV212FactorySettingsResult.ShowModal(kernel, new object[] { message, img });
 
 			this.currentOperationLabelAttribute.ChangeFromString(this, string.Empty);
 			this.warningLabelAttribute.ChangeFromString(this, string.Empty);
