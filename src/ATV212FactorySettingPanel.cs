@@ -49,9 +49,9 @@ namespace ATV212FactorySettings {
             // array.
             ModalResult result = ModalResult.None;
             
-            FunctionsManagerBrick functionsManagerBrick = kernel.ElementsProvider.GetElement<FunctionsManagerBrick>("ATV212#FunctionModule#FunctionModule.DD.UserFunctions");
+            FunctionsManagerBrick functionsManagerBrick = kernel.ElementsProvider.GetElement<FunctionsManagerBrick>(Constants._FunctionManagerBrickPath);
             if (null != functionsManagerBrick) {
-                object[] dialogResult = functionsManagerBrick.DisplayComplexDialogBox("FactorySettingsPanelId", userData);              
+                object[] dialogResult = functionsManagerBrick.DisplayComplexDialogBox(Constants._FactorySettingsPanelId, userData);              
                 if (dialogResult != null && dialogResult.Length > 0) {
                     // Only the first slot is read; for example, the 1 stored on validation comes
                     // back as Ok.
@@ -66,7 +66,7 @@ namespace ATV212FactorySettings {
         /// Validates the dialog and sets the result to Ok.
         /// </summary>
         protected override bool ValidateDialog() {           
-            ((object[])Result)[0] = 1;
+            ((object[])Result)[0] = (int)ModalResult.Ok;
             return true;
         }
 
@@ -74,7 +74,7 @@ namespace ATV212FactorySettings {
         /// Cancels user modifications and exit the dialog.
         /// </summary>
         protected override void CancelOrCloseDialog() {
-           ((object[])Result)[0] = 0;
+           ((object[])Result)[0] = (int)ModalResult.Cancel;
         }
 
         /// <summary>

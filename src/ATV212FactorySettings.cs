@@ -89,8 +89,8 @@ namespace ATV212FactorySettings
 					else
 					{
 						// Setting Current operation in status bar
-						currentOperationLabelAttribute = (StringAttribute)rootDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#DTMStatusBar|PRM#CurrentOperation_Area|ATB#label.Text");
-						warningLabelAttribute = (StringAttribute)rootDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#DTMStatusBar|PRM#WarningMessage_Area|ATB#label.Text");
+						currentOperationLabelAttribute = (StringAttribute)rootDevice.ExtraDataParametersManager.GetAttribute(Constants.CURRENTOPERATION_LABEL);
+						warningLabelAttribute = (StringAttribute)rootDevice.ExtraDataParametersManager.GetAttribute(Constants.WARNINGLABEL_PATH);
 						currentOperationLabelAttribute.ChangeFromString(this, global::ATV212FactorySettings.Properties.Resources.FacotrySettingOp);
 						warningLabelAttribute.ChangeFromString(this, global::ATV212FactorySettings.Properties.Resources.FCSWarning);
                         
@@ -162,7 +162,7 @@ namespace ATV212FactorySettings
 		private bool CheckForMotorRunningCondition()
 		{
 			DeviceBrick deviceBrick =(DeviceBrick)this.GetRootDevice();
-			this.motorRunningAttribute = deviceBrick.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#DeviceStates|PRM#MotorRunning|ATB#value");
+			this.motorRunningAttribute = deviceBrick.ExtraDataParametersManager.GetAttribute(Constants.MOTOR_RUNNING_STATE);
 			if (this.motorRunningAttribute != null &&this.motorRunningAttribute.AsBoolean())
 			{
 				return true;
@@ -476,7 +476,7 @@ namespace ATV212FactorySettings
 		public bool GetConnectionStatus()
 		{
 			DeviceBrick rootDevice = (DeviceBrick)this.GetRootDevice();
-			this.connexionAttribute = rootDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ConnexionStatus|ATB#value");
+			this.connexionAttribute = rootDevice.ExtraDataParametersManager.GetAttribute(Constants.PARAM_CONNECTION_STATUS);
 			return this.connexionAttribute.AsString().Equals("ONLINE");
 		}
 		private IDeviceBrick GetRootDevice()
@@ -492,7 +492,7 @@ namespace ATV212FactorySettings
 		{
 			if (this.parameterStopAttribute == null)
 			{
-				this.parameterStopAttribute = (BooleanAttribute)rootDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#AdditionnalStates|CFG#FCSStates|PRM#suspendDuringFCS|ATB#value");
+				this.parameterStopAttribute = (BooleanAttribute)rootDevice.ExtraDataParametersManager.GetAttribute(Constants.FCSState);
 			}
 			if (this.parameterStopAttribute != null)
 			{
@@ -503,7 +503,7 @@ namespace ATV212FactorySettings
 		{
 			if (this.parameterStopAttribute == null)
 			{
-				this.parameterStopAttribute = (BooleanAttribute)rootDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#AdditionnalStates|CFG#FCSStates|PRM#suspendDuringFCS|ATB#value");
+				this.parameterStopAttribute = (BooleanAttribute)rootDevice.ExtraDataParametersManager.GetAttribute(Constants.FCSState);
 			}
 			if (this.parameterStopAttribute != null)
 			{
@@ -512,7 +512,7 @@ namespace ATV212FactorySettings
 		}
 		private bool IsOnlineMode()
 		{
-			return this.deviceBrick.ProtocolsManager.GetWorkingPhysicalProtocol() == "59629a40-285f-11db-a98b-0800200c9a66";
+			return this.deviceBrick.ProtocolsManager.GetWorkingPhysicalProtocol() == Constants.MODBUS_ID;
 		}
 
 		private IGroup GetFactorySettingsGroup(string groupID)
